@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class StoreManager : MonoBehaviour {
+
+	public int coins;
+
+	public void addCoins(int amount) {
+		coins += amount;
+	}
+}
