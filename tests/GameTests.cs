@@ -87,6 +87,10 @@ public class GameTests {
 		Assert.False(ui.congratsMsg_lbl.activeSelf);
 		ui.NextPressed();
 		Assert.True(game.SelectedLevel == 4 && Application.requestedLevel == "GamePlay");
+		game.SelectedLevel = 7;
+		ui = LevelComplete(0, 0);
+		Engine.Frame(0.1f);
+		Assert.Equal("150", ui.bonus.text);
 	}
 
 	[Fact]

@@ -18,17 +18,15 @@ public class LevelCompleteUi : BaseUI {
 		// Runs once when the panel appears, so coins are awarded every time it is shown.
 		Singleton<GameController>.Instance.UnlockNextStage();
 		
-		// Every branch below leaves this at 100 for level 5 or under; the later branches repeat
-		// the same test and are never taken.
 		int bonusScore = 100;
 		
 		if (Singleton<GameController>.Instance.SelectedLevel <=5) {
 			bonusScore = 100;
-		} else if (Singleton<GameController>.Instance.SelectedLevel <=5) {
+		} else if (Singleton<GameController>.Instance.SelectedLevel <=10) {
 			bonusScore = 150;
-		} else if (Singleton<GameController>.Instance.SelectedLevel <=5) {
+		} else if (Singleton<GameController>.Instance.SelectedLevel <=15) {
 			bonusScore = 200;
-		} else if (Singleton<GameController>.Instance.SelectedLevel <=5) {
+		} else if (Singleton<GameController>.Instance.SelectedLevel <=20) {
 			bonusScore = 250;
 		}
 		
