@@ -30,20 +30,19 @@ public class LevelCompleteUi : BaseUI {
 			bonusScore = 250;
 		}
 		
-		int levelCompeletionBonus = bonusScore;
 		int enemiesKilledPts =  Singleton<GameController>.Instance.gameSceneContoller.collectedPts;
 		
 		// Convert.ToInt16 rounds the remaining time to the nearest whole number and throws
 		// OverflowException above 32767.
 		int timePts = Convert.ToInt16(Singleton<GameController>.Instance.gameSceneContoller.remainingTime);
 		
-		bonus.text = levelCompeletionBonus + "";
+		bonus.text = bonusScore + "";
 		timeBonus.text = timePts + "";
 		enemiesKilledBonusLbl.text = enemiesKilledPts + "";
 
 		// Time points are shown in the total but not paid out; coins are kills plus bonus only,
 		// e.g. 40 kills and 100 bonus give 140 coins.
-		int totalPts = levelCompeletionBonus + timePts + enemiesKilledPts;
+		int totalPts = bonusScore + timePts + enemiesKilledPts;
 		
 		totalPointsLbl.text = totalPts+ "";
 		
@@ -60,12 +59,12 @@ public class LevelCompleteUi : BaseUI {
 		Replay();
 	}
 	
-	private bool isAddAvailable() {
+	private bool isAdAvailable() {
 		return false;
 	}
 	
 	private void UpdateVideoButtonState() {
-		if (isAddAvailable()) {
+		if (isAdAvailable()) {
 			videoBtn.GetComponent<UILabel>().color = Color.white ;
 		} else {
 			videoBtn.GetComponent<UILabel>().color = Color.grey ;
