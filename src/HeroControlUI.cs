@@ -17,10 +17,10 @@ public class HeroControlUI : MonoBehaviour {
 	{
 		Singleton<GameController>.Instance.GunCollected = true;
 		FindObjectOfType<UIController>().ShowGunBtn();
-		IsCiviliansInCurrentLevel();
+		PointArrowAtCivilian();
 	}
 	
-	private void IsCiviliansInCurrentLevel() {
+	private void PointArrowAtCivilian() {
 		GameObject civilianObject = GameObject.FindGameObjectWithTag("Civil");
 		Transform civilian = civilianObject != null ? civilianObject.transform : null;
 		if (civilian!=null) {
